@@ -4,9 +4,7 @@ using System.Windows;
 using Microsoft.SqlServer.Management.Smo;
 using Microsoft.SqlServer.Management.Common;
 using System.Windows.Forms;
-using WELROFEN.Objects.Tests;
 using System.IO;
-using WELROFEN.Objects.Common;
 using Microsoft.Win32;
 
 
