@@ -17,6 +17,7 @@ namespace System.Runtime.InteropServices
 			foreach( Type type in ComClasses( assembly ) )
 			{
 				string clsid = ClassId( type );
+				string progId = ProgId( type );
 				using( RegistryKey key = Registry.ClassesRoot.CreateSubKey( "CLSID\\" + clsid ) )
 				{
 					key.SetValue( "", type.FullName );
@@ -30,10 +31,10 @@ namespace System.Runtime.InteropServices
 						if ( ( flags & AssemblyRegistrationFlags.SetCodeBase ) != 0 )
 							server.SetValue( "CodeBase", assembly.CodeBase );
 					}
-					using( RegistryKey progId = key.CreateSubKey( "ProgId" ) )
-						progId.SetValue( "", ProgId( type ) );
+					using( RegistryKey progIdKey = key.CreateSubKey( "ProgId" ) )
+						progIdKey.SetValue( "", progId );
 				}
-				using( RegistryKey key = Registry.ClassesRoot.CreateSubKey( ProgId( type ) ) )
+				using( RegistryKey key = Registry.ClassesRoot.CreateSubKey( progId ) )
 				{
 					key.SetValue( "", type.FullName );
 					using( RegistryKey classKey = key.CreateSubKey( "CLSID" ) )
