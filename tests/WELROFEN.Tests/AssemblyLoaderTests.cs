@@ -1,5 +1,8 @@
 using System;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
 using Costura;
 using Xunit;
 
@@ -31,6 +34,25 @@ namespace WELROFEN.Tests
 			const string retargetable = "System.Web.Services, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, Retargetable=Yes";
 			Assert.Equal("System.Web.Services", AssemblyLoader.ResolveAssembly(retargetable).GetName().Name);
 			Assert.Null(AssemblyLoader.ResolveAssembly(retargetable));
+		}
+
+		[Fact]
+		public void ThreadsMissingTheSameNameAtOnceAllGetNull()
+		{
+			for (int round = 0; round < 100; round++)
+			{
+				string name = "Not.Embedded.Round" + round;
+				using (var barrier = new Barrier(4))
+				{
+					Task<Assembly>[] misses = Enumerable.Range(0, 4).Select(_ => Task.Factory.StartNew(() =>
+					{
+						barrier.SignalAndWait();
+						return AssemblyLoader.ResolveAssembly(name);
+					}, TaskCreationOptions.LongRunning)).ToArray();
+
+					Assert.All(Task.WhenAll(misses).Result, Assert.Null);
+				}
+			}
 		}
 	}
 }

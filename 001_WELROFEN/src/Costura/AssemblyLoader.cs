@@ -189,9 +189,12 @@ namespace Costura
 
         public static Assembly ResolveAssembly(string assemblyName)
         {
-            if (nullCache.ContainsKey(assemblyName))
+            lock (nullCache)
             {
-                return null;
+                if (nullCache.ContainsKey(assemblyName))
+                {
+                    return null;
+                }
             }
 
             var requestedAssemblyName = new AssemblyName(assemblyName);
@@ -208,7 +211,12 @@ namespace Costura
             // null at once.
             if (assembly == null)
             {
-                nullCache.Add(assemblyName, true);
+                // Threads that missed the same name together each get here, so the entry is set,
+                // not added.
+                lock (nullCache)
+                {
+                    nullCache[assemblyName] = true;
+                }
 
                 // Only a name whose flags equal Retargetable exactly falls back to a normal load
                 // by name.
