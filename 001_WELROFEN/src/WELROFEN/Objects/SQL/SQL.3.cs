@@ -66,8 +66,8 @@ temp personnel ColMemo    varchar  ¯1 NULL
         public string ConnectionStringHelperDoc()
         {
             // A doubled quote inside a verbatim string yields a single quote, so ""Test
-            // Connection"" prints as "Test Connection" and User ID="" in the example prints
-            // unchanged. The tab before "or:" in step 1 is also kept as a tab.
+            // Connection"" prints as "Test Connection" and User ID="""" in the example prints
+            // as User ID="". The tab before "or:" in step 1 is also kept as a tab.
             return @"
 The ConnectionStringHelper method is handy for you to find out a connection string
 that will work for opening your database
@@ -99,7 +99,7 @@ Examples:
       Œwi'ConnectionStringHelper'
 Provider=Microsoft.Jet.OLEDB.4.0;Data Source=D:\Temp\sybex.mdb;Persist Security Info=False
       Œwi'ConnectionStringHelper'
-Provider=SQLNCLI11.1;Integrated Security=SSPI;Persist Security Info=False;User ID="";Initial Catalog=Chinook;Data Source=host1.example\SQLEXPRESS;Initial File Name="";Server SPN=""
+Provider=SQLNCLI11.1;Integrated Security=SSPI;Persist Security Info=False;User ID="""";Initial Catalog=Chinook;Data Source=host1.example\SQLEXPRESS;Initial File Name="""";Server SPN=""""
             ";
         }
 

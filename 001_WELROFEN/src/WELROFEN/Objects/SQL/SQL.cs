@@ -65,9 +65,16 @@ namespace WELROFEN.Objects.SQL
         ~SQL()
         {
             // AccCloseDatabase checks the licence first and returns without closing when that
-            // check fails.
-            AccCloseDatabase();
-            CloseDatabase();
+            // check fails. With ThrowErrors set, a failed close would throw on the finalizer
+            // thread and end the process, so it is dropped here.
+            try
+            {
+                AccCloseDatabase();
+                CloseDatabase();
+            }
+            catch
+            {
+            }
         }
         #endregion
         #region Properties
@@ -225,7 +232,7 @@ namespace WELROFEN.Objects.SQL
                 Microsoft.Win32.RegistryView registryView = Environment.Is64BitOperatingSystem ? Microsoft.Win32.RegistryView.Registry64 : Microsoft.Win32.RegistryView.Registry32;
                 using (Microsoft.Win32.RegistryKey hklm = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, registryView))
                 {
-                    Microsoft.Win32.RegistryKey instanceKey = hklm.OpenSubKey(@"SOFTWARE\Microsoft\Microsoft SQL Server\Instance Names\SQL", false);
+                    using Microsoft.Win32.RegistryKey instanceKey = hklm.OpenSubKey(@"SOFTWARE\Microsoft\Microsoft SQL Server\Instance Names\SQL", false);
                     if (instanceKey != null)
                     {
                         // Each value name under this key is an instance name. A missing key gives
@@ -307,7 +314,9 @@ namespace WELROFEN.Objects.SQL
                     break;
             }
 
-            AccExecNonQuery(q);
+            object res = AccExecNonQuery(q);
+            if (res is string[,,])
+                return res;
             return new object[,] { };
         }
 
@@ -341,6 +350,8 @@ namespace WELROFEN.Objects.SQL
             // before the try below.
             if (mdb.Contains(";") && mdb.Contains("="))
                 mdb = mdb.Split(';').First(s => s.StartsWith("Data Source=")).Substring(12);
+            dao.Database db = null;
+            dao.Recordset recordSet = null;
             try
             {
                 // Create a DBEngine instance.
@@ -351,10 +362,10 @@ namespace WELROFEN.Objects.SQL
                 dbEngine = (dao.DBEngine)Activator.CreateInstance(type);
 
                 // Open a database.
-                dao.Database db = dbEngine.OpenDatabase(mdb, Type.Missing, Type.Missing, Type.Missing);
+                db = dbEngine.OpenDatabase(mdb, Type.Missing, Type.Missing, Type.Missing);
 
                 // Open a recordset on the table.
-                dao.Recordset recordSet = db.OpenRecordset(tableName, Type.Missing, Type.Missing, Type.Missing);
+                recordSet = db.OpenRecordset(tableName, Type.Missing, Type.Missing, Type.Missing);
 
                 // cols is read in the layout AccColumns builds before TransposeResult: row 2 holds
                 // the column names, and dimension 1 runs over the columns. nestedArray must use
@@ -373,11 +384,6 @@ namespace WELROFEN.Objects.SQL
                     // Commit the record to the database.
                     recordSet.Update((int)dao.UpdateTypeEnum.dbUpdateRegular, false);
                 }
-
-                // Close the recordset.
-                recordSet.Close();
-                // Close the database.
-                db.Close();
             }
             catch (Exception e)
             {
@@ -385,6 +391,15 @@ namespace WELROFEN.Objects.SQL
                     throw new Exception(e.Message);
                 else
                     return new string[,,] { { { e.Message } } };
+            }
+            finally
+            {
+                // Close the recordset.
+                if (recordSet != null)
+                    recordSet.Close();
+                // Close the database.
+                if (db != null)
+                    db.Close();
             }
 
             return new object[,] { };
@@ -813,6 +828,12 @@ namespace WELROFEN.Objects.SQL
                 return new string[,,] { { { "Invalid License!" } } };
             }
 
+            if (acccon == null)
+            {
+                if (ThrowErrors)
+                    throw new Exception("Please use AccOpenDatabase to open the database first!");
+                else return new string[,,] { { { "Please use AccOpenDatabase to open the database first!" } } };
+            }
             DataTable data;
             if (tableName.Trim().Length == 0)
                 data = acccon.GetOleDbSchemaTable(OleDbSchemaGuid.Primary_Keys, new object[3]);
@@ -849,6 +870,12 @@ namespace WELROFEN.Objects.SQL
                 return new string[,,] { { { "Invalid License!" } } };
             }
 
+            if (acccon == null)
+            {
+                if (ThrowErrors)
+                    throw new Exception("Please use AccOpenDatabase to open the database first!");
+                else return new string[,,] { { { "Please use AccOpenDatabase to open the database first!" } } };
+            }
             DataTable data;
             data = acccon.GetOleDbSchemaTable(OleDbSchemaGuid.Foreign_Keys, new object[4]);
 
