@@ -48,11 +48,14 @@ namespace RegAsmInvoker
 				else
 				{
 					Console.WriteLine( "COM Interop registeration of assembly failed!" );
+					// a non-zero exit code lets a Post-Build event fail the build
+					Environment.ExitCode = 1;
 				}
 			}
 			catch( System.Exception exc )
 			{
 				Console.WriteLine( "COM Interop registeration of assembly failed!" + exc.ToString() );
+				Environment.ExitCode = 1;
 			}
 		}
 		
@@ -82,11 +85,13 @@ namespace RegAsmInvoker
 				else
 				{
 					Console.WriteLine( "COM Interop unregisteration of assembly failed!" );
+					Environment.ExitCode = 1;
 				}
 			}
 			catch( System.Exception exc )
 			{
 				Console.WriteLine( "COM Interop unregisteration of assembly failed!" + exc.ToString() );
+				Environment.ExitCode = 1;
 			}
 		}
 
@@ -194,6 +199,7 @@ namespace RegAsmInvoker
 				if ( 0 == files.Count )
 				{
 					Console.WriteLine( "ERROR : No files specified in commandline" );
+					Environment.ExitCode = 1;
 					return;
 				}
 			
@@ -205,6 +211,7 @@ namespace RegAsmInvoker
 					if ( !File.Exists( target ) )
 					{
 						Console.WriteLine( "ERROR : File not found" );
+						Environment.ExitCode = 1;
 					}
 					else
 					{
@@ -218,6 +225,7 @@ namespace RegAsmInvoker
 			{
 				// dump all exceptions
 				Console.WriteLine( "Exception occurred while running!\n" + exc.ToString() );
+				Environment.ExitCode = 1;
 			}
 		}// main
 	}// class -RegAsmInvoker-

@@ -16,6 +16,8 @@ namespace WELROFEN.Tests
 		// The build output, not the shadow copy that the test runner loads the assemblies from.
 		private static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory;
 		private static readonly string Library = Path.Combine(Folder, "WELROFEN.Objects.SQL.dll");
+		// The exit code of the last Run: a post-build event fails the build on anything but 0.
+		private static int exitCode;
 
 		private static string Run(params string[] args)
 		{
@@ -28,6 +30,7 @@ namespace WELROFEN.Tests
 			{
 				string output = process.StandardOutput.ReadToEnd();
 				process.WaitForExit();
+				exitCode = process.ExitCode;
 				return output;
 			}
 		}
@@ -38,6 +41,7 @@ namespace WELROFEN.Tests
 			try
 			{
 				Assert.Contains("Assembly registered for COM Interop", Run("\"" + Library + "\""));
+				Assert.Equal(0, exitCode);
 				using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(@"WELROFEN.Objects.SQL.SQL\CLSID"))
 					Assert.Equal("{1537122B-72DD-4A50-97D2-17039C4DA10B}", key.GetValue(""));
 				using (RegistryKey server = Registry.ClassesRoot.OpenSubKey(ClassKey + @"\InprocServer32"))
@@ -66,7 +70,21 @@ namespace WELROFEN.Tests
 		public void ReportsMissingFiles()
 		{
 			Assert.Contains("ERROR : No files specified in commandline", Run());
+			Assert.NotEqual(0, exitCode);
 			Assert.Contains("ERROR : File not found", Run("\"" + Path.Combine(Folder, "missing.dll") + "\""));
+			Assert.NotEqual(0, exitCode);
+		}
+
+		[Fact]
+		public void FailedRegistrationEndsWithAnErrorCode()
+		{
+			string notAnAssembly = Path.Combine(Folder, "NotAnAssembly.dll");
+			File.WriteAllText(notAnAssembly, "not an assembly");
+
+			Assert.Contains("COM Interop registeration of assembly failed!", Run("\"" + notAnAssembly + "\""));
+			Assert.NotEqual(0, exitCode);
+			Assert.Contains("COM Interop unregisteration of assembly failed!", Run("-u", "\"" + notAnAssembly + "\""));
+			Assert.NotEqual(0, exitCode);
 		}
 	}
 }
