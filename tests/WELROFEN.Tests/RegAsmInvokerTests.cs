@@ -13,7 +13,7 @@ namespace WELROFEN.Tests
 	public class RegAsmInvokerTests
 	{
 		private const string ClassKey = @"CLSID\{1537122B-72DD-4A50-97D2-17039C4DA10B}";
-		// The build output, not the shadow copy that the test runner loads the assemblies from.
+		// The build output, where RegAsmInvoker.exe and the library lie.
 		private static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory;
 		private static readonly string Library = Path.Combine(Folder, "WELROFEN.Objects.SQL.dll");
 		// The exit code of the last Run: a post-build event fails the build on anything but 0.
