@@ -27,7 +27,7 @@ namespace WELROFEN.Objects.SQL
         private string sqlInstance;
         private string accOpened;
         private string opened;
-        private string MdwFileName = "";
+        private string mdwFileName = "";
         private string commandTimeout = "120";
         private string messageBoxCaption = "";
         #region Constructor & Destructor
@@ -355,11 +355,8 @@ namespace WELROFEN.Objects.SQL
             try
             {
                 // Create a DBEngine instance.
-                dao.DBEngine dbEngine;
-
-                Type type =
-                Type.GetTypeFromCLSID(new Guid("CD7791B9-43FD-42C5-AE42-8DD2811F0419")); // This is the COM class id for the DBEngine class.
-                dbEngine = (dao.DBEngine)Activator.CreateInstance(type);
+                Type type = Type.GetTypeFromCLSID(new Guid("CD7791B9-43FD-42C5-AE42-8DD2811F0419")); // This is the COM class id for the DBEngine class.
+                dao.DBEngine dbEngine = (dao.DBEngine)Activator.CreateInstance(type);
 
                 // Open a database.
                 db = dbEngine.OpenDatabase(mdb, Type.Missing, Type.Missing, Type.Missing);
@@ -440,16 +437,16 @@ namespace WELROFEN.Objects.SQL
 
             try
             {
-                DataTable tableNames;
+                DataTable columnSchema;
                 bool getAll = tableName.Trim().Length == 0;
                 if (getAll)
-                    tableNames = acccon.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new object[4]);
+                    columnSchema = acccon.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new object[4]);
                 else
-                    tableNames = acccon.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new object[] { null, null, tableName, null });
+                    columnSchema = acccon.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new object[] { null, null, tableName, null });
                 // Rows are sorted by table and ordinal position. CopyToDataTable throws on an
                 // empty sequence, so an unknown table name comes back as an error message rather
                 // than an empty result.
-                var query = tableNames.Select("", "TABLE_NAME, ORDINAL_POSITION");
+                var query = columnSchema.Select("", "TABLE_NAME, ORDINAL_POSITION");
                 DataTable dataTable = query.CopyToDataTable<DataRow>();
                 object[,] aNestedArray = ConvertDataTableToNestedArray(dataTable);
 
@@ -554,7 +551,7 @@ namespace WELROFEN.Objects.SQL
             {
                 // Reopens with the mdw file from the last AccOpenDatabase call. This also runs
                 // when ThrowErrors rethrows.
-                AccOpenDatabase(fileName, MdwFileName);
+                AccOpenDatabase(fileName, mdwFileName);
             }
         }
 
@@ -621,13 +618,11 @@ namespace WELROFEN.Objects.SQL
                     throw new Exception("Please use AccOpenDatabase to open the database first!");
                 else return new string[,,] { { { "Please use AccOpenDatabase to open the database first!" } } };
             }
-            int res = 0;
             try
             {
                 using (OleDbCommand cmd = new OleDbCommand(query, acccon))
                 {
-                    res = cmd.ExecuteNonQuery();
-                    return res;
+                    return cmd.ExecuteNonQuery();
                 }
             }
             catch (Exception e)
@@ -655,15 +650,15 @@ namespace WELROFEN.Objects.SQL
             try
             {
                 OleDbDataAdapter da = new OleDbDataAdapter(query, acccon);
-                DataTable ds = new DataTable();
-                da.Fill(ds);
-                int colsCount = ds.Columns.Count;
-                int rowsCount = ds.Rows.Count;
+                DataTable table = new DataTable();
+                da.Fill(table);
+                int colsCount = table.Columns.Count;
+                int rowsCount = table.Rows.Count;
                 object[,] res = new object[colsCount, rowsCount];
-                for (int i = 0; i < ds.Rows.Count; i++)
+                for (int i = 0; i < table.Rows.Count; i++)
                 {
-                    DataRow row = ds.Rows[i];
-                    for (int j = 0; j < ds.Columns.Count; j++)
+                    DataRow row = table.Rows[i];
+                    for (int j = 0; j < table.Columns.Count; j++)
                     {
                         // Convert.ToInt32 throws OverflowException for values outside
                         // ±2,147,483,647. The catch below then returns that message instead of the
@@ -702,10 +697,10 @@ namespace WELROFEN.Objects.SQL
             {
                 // Takes field 0 of each result row as the name and returns a one-dimensional
                 // string array.
-                object[,] res1 = (object[,])res;
-                string[] tables = new string[res1.GetLength(1)];
+                object[,] rows = (object[,])res;
+                string[] tables = new string[rows.GetLength(1)];
                 for (int i = 0; i < tables.Length; i++)
-                    tables[i] = (string)res1[0, i];
+                    tables[i] = (string)rows[0, i];
                 return tables;
             }
             else
@@ -756,7 +751,7 @@ namespace WELROFEN.Objects.SQL
 
             AccCloseDatabase();
             string s = "";
-            this.MdwFileName = mdwFile;
+            this.mdwFileName = mdwFile;
             // The System Database keyword is appended with no separator, so a connection string
             // passed as fileName must end in ';' for it to be read as its own keyword.
             if (mdwFile.Trim().Length != 0)
@@ -766,10 +761,9 @@ namespace WELROFEN.Objects.SQL
             if (fileName.Contains("=") && fileName.Contains(";"))
             {
                 AccConString = fileName + s;
-                var s1 = fileName + s;
                 try
                 {
-                    this.acccon = new OleDbConnection(s1);
+                    this.acccon = new OleDbConnection(fileName + s);
                     this.acccon.Open();
                     // AccOpened holds fileName without the mdw keyword. AccAddData later parses it
                     // for the Data Source.
@@ -857,7 +851,7 @@ namespace WELROFEN.Objects.SQL
                 if (t.StartsWith("MSys", StringComparison.Ordinal))
                     continue;
                 k++;
-                result[0, k] = (string)nestedArray[2, i];
+                result[0, k] = t;
                 result[1, k] = (string)nestedArray[3, i];
             }
             return TransposeResult(result);
@@ -876,8 +870,7 @@ namespace WELROFEN.Objects.SQL
                     throw new Exception("Please use AccOpenDatabase to open the database first!");
                 else return new string[,,] { { { "Please use AccOpenDatabase to open the database first!" } } };
             }
-            DataTable data;
-            data = acccon.GetOleDbSchemaTable(OleDbSchemaGuid.Foreign_Keys, new object[4]);
+            DataTable data = acccon.GetOleDbSchemaTable(OleDbSchemaGuid.Foreign_Keys, new object[4]);
 
             object[,] nestedArray = ConvertDataTableToNestedArray(data);
 
