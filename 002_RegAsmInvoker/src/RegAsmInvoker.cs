@@ -100,8 +100,7 @@ namespace RegAsmInvoker
 				MyResolveEventHandler(object sender, ResolveEventArgs e)
 		{
 			System.Reflection.Assembly asm = null;
-			string an = e.Name;
-			string[] bits = an.Split( new char[] {','} );
+			string[] bits = e.Name.Split( new char[] {','} );
 			string name = bits[0] + ".dll";
 
 			foreach( string cb in codeBases )
@@ -203,9 +202,8 @@ namespace RegAsmInvoker
 					return;
 				}
 			
-				foreach( string asmFile in files )
+				foreach( string target in files )
 				{
-					string target = asmFile;
 					Console.WriteLine( "\nProcessing file : " + target );
 
 					if ( !File.Exists( target ) )
