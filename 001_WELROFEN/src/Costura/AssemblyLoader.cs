@@ -90,11 +90,11 @@ namespace Costura
         private static void CopyTo(Stream source, Stream destination)
         {
             var buffer = new byte[81920];
-            int num;
+            int count;
 
-            while ((num = source.Read(buffer, 0, buffer.Length)) != 0)
+            while ((count = source.Read(buffer, 0, buffer.Length)) != 0)
             {
-                destination.Write(buffer, 0, num);
+                destination.Write(buffer, 0, count);
             }
         }
         private static Stream LoadStream(string fullname)
