@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.OleDb;
 
 namespace WELROFEN.Objects.SQL
 {
@@ -75,21 +76,21 @@ namespace WELROFEN.Objects.SQL
         {
             switch (dataType)
             {
-                case 2:
-                case 3:
-                case 17:
+                case (int)OleDbType.SmallInt:
+                case (int)OleDbType.Integer:
+                case (int)OleDbType.UnsignedTinyInt:
                     return "int";
-                case 20:
+                case (int)OleDbType.BigInt:
                     return "bigint";
-                case 4:
-                case 5:
+                case (int)OleDbType.Single:
+                case (int)OleDbType.Double:
                     return "float";
-                case 7:
+                case (int)OleDbType.Date:
                     return "datetime";
-                case 11:
+                case (int)OleDbType.Boolean:
                     return "bit";
-                case 129:
-                case 130:
+                case (int)OleDbType.Char:
+                case (int)OleDbType.WChar:
                     return "varchar";
                 default:
                     return dataType.ToString();
