@@ -36,8 +36,7 @@ namespace WELROFEN.Objects.SQL
         }
 
         /// <summary>
-        /// Lays a table out as [column, row]. DBNull stays DBNull, and Int64 values become Int32,
-        /// as AccExecQuery does them.
+        /// Lays a table out as [column, row]. DBNull stays DBNull, and Int64 values become Int32.
         /// </summary>
         private object[,] ConvertDataTableToNestedArray(DataTable table)
         {

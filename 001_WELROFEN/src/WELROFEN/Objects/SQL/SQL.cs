@@ -652,24 +652,10 @@ namespace WELROFEN.Objects.SQL
                 OleDbDataAdapter da = new OleDbDataAdapter(query, acccon);
                 DataTable table = new DataTable();
                 da.Fill(table);
-                int colsCount = table.Columns.Count;
-                int rowsCount = table.Rows.Count;
-                object[,] res = new object[colsCount, rowsCount];
-                for (int i = 0; i < table.Rows.Count; i++)
-                {
-                    DataRow row = table.Rows[i];
-                    for (int j = 0; j < table.Columns.Count; j++)
-                    {
-                        // Convert.ToInt32 throws OverflowException for values outside
-                        // ±2,147,483,647. The catch below then returns that message instead of the
-                        // rows.
-                        if (row[j] is Int64)
-                            res[j, i] = Convert.ToInt32((Int64)row[j]);
-                        else
-                            res[j, i] = row[j];
-                    }
-                }
-                return TransposeResult(res);
+                // Int64 values become Int32. Convert.ToInt32 throws OverflowException for values
+                // outside ±2,147,483,647. The catch below then returns that message instead of the
+                // rows.
+                return TransposeResult(ConvertDataTableToNestedArray(table));
             }
             catch (Exception e)
             {
